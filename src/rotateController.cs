@@ -1,0 +1,30 @@
+using UnityEngine;
+
+[RequireComponent(typeof(MeshRenderer))]
+public class rotateController : MonoBehaviour {
+
+	public GameObject car;
+	float baseAngle = 0;
+
+
+	// When mouse is down compute baseAngle
+	void OnMouseDown () 
+	{
+		Vector3 carPostion = Camera.main.WorldToScreenPoint(car.transform.position);
+		Vector3 v3 = Input.mousePosition - carPostion;
+		// Stores the gap between the mouse angle and the object's current facing, so dragging
+		// keeps that offset instead of snapping.
+		baseAngle = Mathf.Atan2(v3.y, v3.x) * Mathf.Rad2Deg;
+		baseAngle -= Mathf.Atan2(transform.right.y, transform.right.x) * Mathf.Rad2Deg;
+	}
+    
+	//rotate gameObject as mouse pointer moves around.
+	void OnMouseDrag () 
+	{
+		Vector3 carPostion = Camera.main.WorldToScreenPoint(car.transform.position);
+		Vector3 v3 = Input.mousePosition - carPostion;
+		float ang = Mathf.Atan2(v3.y, v3.x) * Mathf.Rad2Deg - baseAngle;
+		// The screen-space angle becomes a turn about the world up axis.
+		car.transform.rotation = Quaternion.AngleAxis(ang, Vector3.up);
+    }
+}
