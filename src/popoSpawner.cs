@@ -18,11 +18,15 @@ public class PopoSpawner : MonoBehaviour {
 
     public float spawnRate = 3;
 
+    // The rate the repeating SpawnPoPo runs at.
+    private float invokedRate;
+
     // Use this for initialization
     void Start()
     {
         Player = GameObject.FindGameObjectWithTag("Player");
 		InvokeRepeating("SpawnPoPo", 3, spawnRate);
+        invokedRate = spawnRate;
     }
 
     // Update is called once per frame
@@ -81,6 +85,14 @@ public class PopoSpawner : MonoBehaviour {
         if (scoreRightNow > 300)
         {
             spawnRate = 0.01f;
+        }
+
+        // A repeating invoke keeps the rate it was started with, so it restarts when the rate changes.
+        if (spawnRate != invokedRate)
+        {
+            CancelInvoke("SpawnPoPo");
+            InvokeRepeating("SpawnPoPo", spawnRate, spawnRate);
+            invokedRate = spawnRate;
         }
 
     }
