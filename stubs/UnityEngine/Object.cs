@@ -19,11 +19,12 @@ namespace UnityEngine {
 				if (c != original.transform)
 					copies[c] = copy.Add(c.GetType());
 			foreach (KeyValuePair<object, object> pair in copies)
-				for (Type t = pair.Key.GetType(); pair.Key is Component && t != typeof(Object); t = t.BaseType)
-					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-						object value = f.GetValue(pair.Key);
-						f.SetValue(pair.Value, value != null && copies.TryGetValue(value, out object to) ? to : value);
-					}
+				if (pair.Key is Component)
+					for (Type t = pair.Key.GetType(); t != typeof(Object); t = t.BaseType)
+						foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+							object value = f.GetValue(pair.Key);
+							f.SetValue(pair.Value, value != null && copies.TryGetValue(value, out object to) ? to : value);
+						}
 			copy.active = original.active;
 			return copy;
 		}
