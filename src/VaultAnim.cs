@@ -51,7 +51,10 @@ public class VaultAnim : MonoBehaviour {
 
 	public void VaultClose(){
 			// Snaps the door to Pos2 at once. The wheel is left where it is. A VO still running
-			// carries on.
+			// stops with its wheel and door, so a later VaultOpen cannot overlap it.
+			StopCoroutine("VO");
+			TurnWheel = false;
+			OpenDoor = false;
 			MainVaultPart.transform.position = Pos2.transform.position;
 			MainVaultPart.transform.rotation = Pos2.transform.rotation;
 			isopen = false;

@@ -12,10 +12,10 @@ public class rotateController : MonoBehaviour {
 	{
 		Vector3 carPostion = Camera.main.WorldToScreenPoint(car.transform.position);
 		Vector3 v3 = Input.mousePosition - carPostion;
-		// Stores the gap between the mouse angle and the object's current facing, so dragging
+		// Stores the gap between the mouse angle and the car's current turn about up, so dragging
 		// keeps that offset instead of snapping.
 		baseAngle = Mathf.Atan2(v3.y, v3.x) * Mathf.Rad2Deg;
-		baseAngle -= Mathf.Atan2(transform.right.y, transform.right.x) * Mathf.Rad2Deg;
+		baseAngle -= Mathf.Atan2(-car.transform.right.z, car.transform.right.x) * Mathf.Rad2Deg;
 	}
     
 	//rotate gameObject as mouse pointer moves around.

@@ -63,6 +63,12 @@ public class ScriptTests {
 		Assert.Equal(90, Turn(turned.y, turned.w), 3);
 		Assert.Equal(0, turned.x);
 		Assert.Equal(0, turned.z);
+
+		// A new drag starts from where the car faces now, wherever the mouse goes down.
+		Input.mousePosition = centre + new Vector3(100, 0, 0);
+		car.SendMessage("OnMouseDown");
+		car.SendMessage("OnMouseDrag");
+		Assert.Equal(90, Turn(car.transform.rotation.y, car.transform.rotation.w), 3);
 	}
 
 	[Fact]

@@ -87,7 +87,9 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Component {
-		public void StartCoroutine(string methodName) => Engine.Resume(this, (IEnumerator)Engine.Call(this, methodName));
+		public void StartCoroutine(string methodName) => Engine.Resume(this, (IEnumerator)Engine.Call(this, methodName), methodName);
+
+		public void StopCoroutine(string methodName) => Engine.timers.RemoveAll(t => t.owner == this && t.routine != null && t.method == methodName);
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate) =>
 			Engine.timers.Add(new Engine.Timer { owner = this, method = methodName, next = Time.time + time, rate = repeatRate });
@@ -113,7 +115,7 @@ namespace UnityEngine {
 		public static readonly List<GameObject> Objects = new List<GameObject>();
 		static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
 
-		// A repeating invoke (method, rate) or a coroutine waiting to resume (routine).
+		// A repeating invoke (method, rate) or a coroutine waiting to resume (method, routine).
 		internal class Timer {
 			public MonoBehaviour owner;
 			public string method;
@@ -140,14 +142,14 @@ namespace UnityEngine {
 						Call(t.owner, t.method);
 					} else {
 						timers.Remove(t);
-						Resume(t.owner, t.routine);
+						Resume(t.owner, t.routine, t.method);
 					}
 		}
 
 		// Runs a coroutine up to its next yield.
-		internal static void Resume(MonoBehaviour owner, IEnumerator routine) {
+		internal static void Resume(MonoBehaviour owner, IEnumerator routine, string method) {
 			if (routine.MoveNext())
-				timers.Add(new Timer { owner = owner, routine = routine, next = Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0) });
+				timers.Add(new Timer { owner = owner, method = method, routine = routine, next = Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0) });
 		}
 
 		internal static object Call(object target, string method) =>
