@@ -13,7 +13,7 @@ public class ObjectPoolScript : MonoBehaviour {
 		pooledObjects = new List<GameObject>();
 		for (int i = 0; i < pooledAmount; i++)
 		{
-			GameObject obj = (GameObject)Instantiate(pooledObject);
+			GameObject obj = Instantiate(pooledObject);
 			obj.SetActive(false);
 			pooledObjects.Add(obj);
 		}
@@ -27,7 +27,7 @@ public class ObjectPoolScript : MonoBehaviour {
 		{
 			if (pooledObjects[i] == null)
 			{
-				GameObject obj = (GameObject)Instantiate(pooledObject);
+				GameObject obj = Instantiate(pooledObject);
 				obj.SetActive(false);
 				pooledObjects[i] = obj;
 				return pooledObjects[i];
@@ -43,7 +43,7 @@ public class ObjectPoolScript : MonoBehaviour {
 		// null.
 		if(willGrow)
 		{
-			GameObject obj = (GameObject)Instantiate(pooledObject);
+			GameObject obj = Instantiate(pooledObject);
 			pooledObjects.Add(obj);
 			return obj;
 		}
