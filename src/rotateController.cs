@@ -10,8 +10,8 @@ public class rotateController : MonoBehaviour {
 	// When mouse is down compute baseAngle
 	void OnMouseDown () 
 	{
-		Vector3 carPostion = Camera.main.WorldToScreenPoint(car.transform.position);
-		Vector3 v3 = Input.mousePosition - carPostion;
+		Vector3 carPosition = Camera.main.WorldToScreenPoint(car.transform.position);
+		Vector3 v3 = Input.mousePosition - carPosition;
 		// Stores the gap between the mouse angle and the car's current turn about up, so dragging
 		// keeps that offset instead of snapping.
 		baseAngle = Mathf.Atan2(v3.y, v3.x) * Mathf.Rad2Deg;
@@ -21,8 +21,8 @@ public class rotateController : MonoBehaviour {
 	//rotate gameObject as mouse pointer moves around.
 	void OnMouseDrag () 
 	{
-		Vector3 carPostion = Camera.main.WorldToScreenPoint(car.transform.position);
-		Vector3 v3 = Input.mousePosition - carPostion;
+		Vector3 carPosition = Camera.main.WorldToScreenPoint(car.transform.position);
+		Vector3 v3 = Input.mousePosition - carPosition;
 		float ang = Mathf.Atan2(v3.y, v3.x) * Mathf.Rad2Deg - baseAngle;
 		// The screen-space angle becomes a turn about the world up axis.
 		car.transform.rotation = Quaternion.AngleAxis(ang, Vector3.up);
