@@ -94,7 +94,7 @@ namespace UnityEngine {
 		public void InvokeRepeating(string methodName, float time, float repeatRate) =>
 			Engine.timers.Add(new Engine.Timer { owner = this, method = methodName, next = Time.time + time, rate = repeatRate });
 
-		public void CancelInvoke(string methodName) => Engine.timers.RemoveAll(t => t.owner == this && t.method == methodName);
+		public void CancelInvoke(string methodName) => Engine.timers.RemoveAll(t => t.owner == this && t.routine == null && t.method == methodName);
 	}
 
 	public class MeshRenderer : Component {
